@@ -1,0 +1,249 @@
+using System;
+using Brilara.Common;
+using System.IO;
+using System.Net;
+using System.Diagnostics;
+using System.Net.Mail;
+using Brilara.DDNS;
+
+namespace Brilara.DDNS
+{
+    public class cdEngine
+    {
+        string server;
+        string id;
+        string password;
+        string hostsToUpdate;
+        bool log;
+        bool logErrorsOnly;
+        bool forceUpdate;
+        int intervalSec;
+        bool mail;
+        bool mailErrorsOnly;
+        string smtpServer;
+        int smtpPort;
+        string smtpId;
+        string smtpPassword;
+        string destinationMail;
+        string fromMail;
+        string fromName;
+        int timeOutSec;
+        string detectUrl;
+        System.Threading.Timer timer;
+        string lastIp = "";
+
+        public cdEngine()
+        {
+            readIni();
+        }
+
+        public void StartTimer()
+        {
+            System.Threading.TimerCallback tcb = this.FireTimer;
+            timer = new System.Threading.Timer(tcb, null, 15000, intervalSec * 1000);
+        }
+
+        void FireTimer(object state)
+        {
+            UpdateIP();
+        }
+        public void StopTimer()
+        {
+            timer.Dispose();
+        }
+        void readIni()
+        {
+            server = TaldaVex.GetApplicationSetting(cdConst.sServer);
+            id = TaldaVex.GetApplicationSetting(cdConst.sId);
+            password = TaldaVex.GetApplicationSetting(cdConst.sPassword);
+            hostsToUpdate = TaldaVex.GetApplicationSetting(cdConst.sHosts);
+            log = CobConverter.ToBoolean(TaldaVex.GetApplicationSetting(cdConst.sLog), true);
+            logErrorsOnly = CobConverter.ToBoolean(TaldaVex.GetApplicationSetting(cdConst.sLogErrorsOnly), false);
+            forceUpdate = CobConverter.ToBoolean(TaldaVex.GetApplicationSetting(cdConst.sForce), false);
+            intervalSec = CobConverter.ToInt32(TaldaVex.GetApplicationSetting(cdConst.sInterval), 300);
+            mail = CobConverter.ToBoolean(TaldaVex.GetApplicationSetting(cdConst.sMail), false);
+            mailErrorsOnly = CobConverter.ToBoolean(TaldaVex.GetApplicationSetting(cdConst.sMailErrosOnly), true);
+            smtpServer = TaldaVex.GetApplicationSetting(cdConst.sSmtp);
+            smtpPort = CobConverter.ToInt32(TaldaVex.GetApplicationSetting(cdConst.sPort), 25);
+            smtpId = TaldaVex.GetApplicationSetting(cdConst.sMailId);
+            smtpPassword = TaldaVex.GetApplicationSetting(cdConst.sMailPassword);
+            destinationMail = TaldaVex.GetApplicationSetting(cdConst.sMailTo);
+            fromMail = TaldaVex.GetApplicationSetting(cdConst.sMailFrom);
+            fromName = TaldaVex.GetApplicationSetting(cdConst.sMailName);
+            detectUrl = TaldaVex.GetApplicationSetting(cdConst.sDetectIP);
+            timeOutSec = CobConverter.ToInt32(TaldaVex.GetApplicationSetting(cdConst.sTimeOut), 40);
+        }
+
+        string getIp()
+        {
+            string strIp = "";
+            string IP = "";
+            WebResponse Response = null;
+            try
+            {
+                WebRequest Request = WebRequest.Create(detectUrl);
+                Request.Timeout = timeOutSec * 1000;
+                Response = Request.GetResponse();
+                Stream stream = Response.GetResponseStream();
+                StreamReader reader = new StreamReader(stream);
+                strIp = reader.ReadToEnd();
+
+                int startIp = -1;
+                int endIp = strIp.Length - 1;
+                startIp = (strIp.IndexOf(cdConst.sSep) + cdConst.sSep.Length) - 1;
+                for (int i = startIp + 1; i < strIp.Length; i++)
+                {
+                    if (!(strIp[i] == '.' || Char.IsDigit(strIp[i])))
+                    {
+                        endIp = i - 1;
+                        break;
+                    }
+                }
+                IP = strIp.Substring(startIp + 1, endIp - startIp);
+                return IP;
+            }
+            catch (Exception ex)
+            {
+                logAndMail(true, "Error while getting the IP address: " + ex.Message);
+                return "";
+            }
+            finally
+            {
+                if (Response != null)
+                {
+                    Response.Close();
+                }
+            }
+        }
+        void logEvent(bool error, string str)
+        {
+            EventLog eLog = new EventLog();
+            eLog.Log = cdConst.sEvenName;
+            eLog.Source = cdConst.sProgramName;
+
+            if (error)
+            {
+                eLog.WriteEntry(str, EventLogEntryType.Error);
+            }
+            else
+            {
+                eLog.WriteEntry(str, EventLogEntryType.Information);
+            }
+        }
+        public void UpdateIP()
+        {
+            string strIp = getIp();
+            if (strIp == "")
+            {
+                return;
+            }
+            if (lastIp == strIp && !forceUpdate)
+            {
+                return;
+            }
+            lastIp = strIp;
+            logAndMail(false, "Updating the IP to: " + strIp + " for " + hostsToUpdate);
+            if (doUpdate(strIp))
+            {
+                logAndMail(false, "IP succesfully updated for: " + hostsToUpdate + ". New IP: " + strIp);
+            }
+            return;
+        }
+
+        void logAndMail(bool error, string str)
+        {
+            if (log)
+            {
+                if (error || (!logErrorsOnly && !error))
+                {
+                    logEvent(error, str);
+                }
+            }
+            if (mail)
+            {
+                if (error || (!mailErrorsOnly && !error))
+                {
+                    mailEv(error, str);
+                }
+            }
+        }
+
+        void mailEv(bool error, string str)
+        {
+            try
+            {
+                MailMessage message = new MailMessage();
+                message.To.Add(destinationMail);
+                message.From = new MailAddress(fromMail, fromName);
+                message.Body = str;
+                if (error)
+                {
+                    message.Subject = cdConst.sProgramName + ": ERROR!!!!!";
+                }
+                else
+                {
+                    message.Subject = cdConst.sProgramName + ": OK";
+                }
+                SmtpClient client = new SmtpClient(smtpServer, smtpPort);
+                if (!string.IsNullOrEmpty(smtpId))
+                {
+                    client.UseDefaultCredentials = false;
+                    client.Credentials = new NetworkCredential(smtpId, smtpPassword);
+                }
+                client.Send(message);
+            }
+            catch (Exception ex)
+            {
+                logEvent(true, "Error while mailing to " + destinationMail + ": " + ex.Message);
+            }
+        }
+        bool doUpdate(string IP)
+        {
+            WebResponse Response = null;
+            try
+            {
+                string request = String.Format(server, hostsToUpdate, IP);
+                WebRequest Request = WebRequest.Create(request);
+                Request.Timeout = timeOutSec * 1000;
+                Request.Credentials = new NetworkCredential(id, password);
+                Request.Method = "GET";
+                Response = Request.GetResponse();
+                int code = ((int)((HttpWebResponse)(Response)).StatusCode);
+
+                switch (code)
+                {
+                    case 703:
+                        throw new Exception("One parameter 'zones' or 'hosts' are required");
+                    case 707:
+                        throw new Exception("Duplicate updates for the same host/ip or too frequent updates");
+                    case 704:
+                        throw new Exception("The zone must be a valid dotted internat name");
+                    case 701:
+                        throw new Exception("Zone is not set up in this account");
+                    case 702:
+                        throw new Exception("Update failed");
+                    case 705:
+                        throw new Exception("Zone cannot be empty");
+                    case 200:
+                        return true;
+                    case 201:
+                        return true;
+                    default:
+                        throw new Exception("Unknown error");
+                }
+            }
+            catch (Exception ex)
+            {
+                logAndMail(true, "Error while updating " + hostsToUpdate + ": " + ex.Message);
+                return false;
+            }
+            finally
+            {
+                if (Response != null)
+                {
+                    Response.Close();
+                }
+            }
+        }
+    }
+}
