@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.ServiceProcess;
-using Brilara.DDNS.Consts;
+using Brilara.DDNS;
 using System.Xml;
 
 namespace Brilara.DDNS.Configurator
