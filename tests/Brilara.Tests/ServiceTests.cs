@@ -147,12 +147,21 @@ namespace Brilara.Tests
             info.UseShellExecute = false;
             info.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + folder;
             Process service = Process.Start(info);
-
-            Assert.True(Servers.WaitFor(() => File.Exists(lockFile)));
-            Assert.True(servers.Updated("d.example.com"));
-            Process.Start("kill", "-TERM " + File.ReadAllText(lockFile)).WaitForExit();
-            Assert.True(service.WaitForExit(10000));
-            Assert.False(File.Exists(lockFile));
+            try
+            {
+                Assert.True(Servers.WaitFor(() => File.Exists(lockFile)));
+                Assert.True(servers.Updated("d.example.com"));
+                Process.Start("kill", "-TERM " + File.ReadAllText(lockFile)).WaitForExit();
+                Assert.True(service.WaitForExit(10000));
+                Assert.False(File.Exists(lockFile));
+            }
+            finally
+            {
+                if (!service.HasExited)
+                {
+                    service.Kill();
+                }
+            }
         }
 
         [Fact]
