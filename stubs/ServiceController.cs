@@ -93,5 +93,18 @@ namespace System.ServiceProcess
                 Thread.Sleep(250);
             }
         }
+
+        public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
+        {
+            DateTime end = DateTime.Now + timeout;
+            while (Status != desiredStatus)
+            {
+                if (DateTime.Now > end)
+                {
+                    throw new TimeoutException("Time out has expired and the operation has not been completed.");
+                }
+                Thread.Sleep(250);
+            }
+        }
     }
 }

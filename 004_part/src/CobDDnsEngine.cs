@@ -141,10 +141,10 @@ namespace Brilara.DDNS
             {
                 return;
             }
-            lastIp = strIp;
             logAndMail(false, "Updating the IP to: " + strIp + " for " + hostsToUpdate);
             if (doUpdate(strIp))
             {
+                lastIp = strIp;
                 logAndMail(false, "IP succesfully updated for: " + hostsToUpdate + ". New IP: " + strIp);
             }
             return;

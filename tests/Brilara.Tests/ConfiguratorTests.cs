@@ -1,5 +1,8 @@
 extern alias configurator;
+using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Brilara.DDNS;
@@ -111,6 +114,31 @@ namespace Brilara.Tests
                 Assert.Equal(edited[i], saved(fields[i, 0]));
             }
             Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void OkGivesUpWhenTheServiceFailsToStart()
+        {
+            frmMain form = open();
+            Control status = form.Controls["lblStatus"];
+            string lockFile = "/tmp/" + cdConst.sServiceName + ".lock";
+            string folder = Path.GetDirectoryName(settingsFile);
+            foreach (string file in new string[] { "Brilara.DDNS.Service.exe", "Brilara.Common.dll" })
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(folder, file), true);
+            }
+            ProcessStartInfo info = new ProcessStartInfo("mono-service", "--no-daemon -l:" + lockFile + " -d:" + folder + " Brilara.DDNS.Service.exe");
+            info.UseShellExecute = false;
+            Process.Start(info);
+            Assert.True(Servers.WaitFor(() => File.Exists(lockFile)));
+            // After 60 s the lock file names this process, a running service, which ends a wait without time out.
+            using (new System.Threading.Timer(state => File.WriteAllText(lockFile, Process.GetCurrentProcess().Id.ToString()), null, 60000, Timeout.Infinite))
+            {
+                form.Controls["txtInterval"].Text = "-5";
+                ((Button)form.Controls["btnOK"]).PerformClick();
+            }
+            File.Delete(lockFile);
+            Assert.Equal("Time out has expired and the operation has not been completed.", status.Text);
         }
 
         [Fact]

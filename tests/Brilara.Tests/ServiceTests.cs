@@ -180,7 +180,9 @@ namespace Brilara.Tests
         [Fact]
         public void ReportsFailuresAsErrors()
         {
-            Assert.Contains("(401) Unauthorized", update(1, cdConst.sPassword, "wrong")[1]);
+            List<string> failed = update(2, cdConst.sPassword, "wrong");
+            Assert.Equal(4, failed.Count);
+            Assert.Contains("(401) Unauthorized", failed[3]);
             Assert.Contains("(701)", update(1, cdConst.sHosts, "z.example.com")[1]);
             List<string> entries = update(1, cdConst.sDetectIP, "http://127.0.0.1:1/");
             Assert.Single(entries);

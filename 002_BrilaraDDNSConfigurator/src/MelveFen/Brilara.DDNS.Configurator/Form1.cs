@@ -228,7 +228,7 @@ namespace Brilara.DDNS.Configurator
                     showStatus();
                 }
                 srvService.Start();
-                srvService.WaitForStatus(ServiceControllerStatus.Running);
+                srvService.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                 showStatus();
             }
             catch (Exception ee)
