@@ -36,10 +36,17 @@ namespace System.ServiceProcess
             {
                 int pid = int.Parse(File.ReadAllText("/tmp/" + ServiceName + ".lock").Trim());
                 string proc = "/proc/" + pid;
-                commandLine = File.ReadAllText(proc + "/cmdline").TrimEnd('\0').Split('\0');
+                string[] line = File.ReadAllText(proc + "/cmdline").TrimEnd('\0').Split('\0');
                 byte[] buffer = new byte[4096];
-                workingFolder = System.Text.Encoding.UTF8.GetString(buffer, 0, readlink(proc + "/cwd", buffer, buffer.Length));
-                environment = File.ReadAllText(proc + "/environ").TrimEnd('\0').Split('\0');
+                string folder = System.Text.Encoding.UTF8.GetString(buffer, 0, readlink(proc + "/cwd", buffer, buffer.Length));
+                string[] variables = File.ReadAllText(proc + "/environ").TrimEnd('\0').Split('\0');
+                if (line[0] == "")
+                {
+                    return 0; // the service is exiting: its command line is gone
+                }
+                commandLine = line;
+                workingFolder = folder;
+                environment = variables;
                 return pid;
             }
             catch
