@@ -53,25 +53,25 @@ namespace Brilara.DDNS
         }
         void readIni()
         {
-            server = TaldaVex.GetApplicationSetting(cdConst.sServer);
-            id = TaldaVex.GetApplicationSetting(cdConst.sId);
-            password = TaldaVex.GetApplicationSetting(cdConst.sPassword);
-            hostsToUpdate = TaldaVex.GetApplicationSetting(cdConst.sHosts);
-            log = CobConverter.ToBoolean(TaldaVex.GetApplicationSetting(cdConst.sLog), true);
-            logErrorsOnly = CobConverter.ToBoolean(TaldaVex.GetApplicationSetting(cdConst.sLogErrorsOnly), false);
-            forceUpdate = CobConverter.ToBoolean(TaldaVex.GetApplicationSetting(cdConst.sForce), false);
-            intervalSec = CobConverter.ToInt32(TaldaVex.GetApplicationSetting(cdConst.sInterval), 300);
-            mail = CobConverter.ToBoolean(TaldaVex.GetApplicationSetting(cdConst.sMail), false);
-            mailErrorsOnly = CobConverter.ToBoolean(TaldaVex.GetApplicationSetting(cdConst.sMailErrosOnly), true);
-            smtpServer = TaldaVex.GetApplicationSetting(cdConst.sSmtp);
-            smtpPort = CobConverter.ToInt32(TaldaVex.GetApplicationSetting(cdConst.sPort), 25);
-            smtpId = TaldaVex.GetApplicationSetting(cdConst.sMailId);
-            smtpPassword = TaldaVex.GetApplicationSetting(cdConst.sMailPassword);
-            destinationMail = TaldaVex.GetApplicationSetting(cdConst.sMailTo);
-            fromMail = TaldaVex.GetApplicationSetting(cdConst.sMailFrom);
-            fromName = TaldaVex.GetApplicationSetting(cdConst.sMailName);
-            detectUrl = TaldaVex.GetApplicationSetting(cdConst.sDetectIP);
-            timeOutSec = CobConverter.ToInt32(TaldaVex.GetApplicationSetting(cdConst.sTimeOut), 40);
+            server = ConfigReader.GetApplicationSetting(cdConst.sServer);
+            id = ConfigReader.GetApplicationSetting(cdConst.sId);
+            password = ConfigReader.GetApplicationSetting(cdConst.sPassword);
+            hostsToUpdate = ConfigReader.GetApplicationSetting(cdConst.sHosts);
+            log = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sLog), true);
+            logErrorsOnly = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sLogErrorsOnly), false);
+            forceUpdate = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sForce), false);
+            intervalSec = CobConverter.ToInt32(ConfigReader.GetApplicationSetting(cdConst.sInterval), 300);
+            mail = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sMail), false);
+            mailErrorsOnly = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sMailErrosOnly), true);
+            smtpServer = ConfigReader.GetApplicationSetting(cdConst.sSmtp);
+            smtpPort = CobConverter.ToInt32(ConfigReader.GetApplicationSetting(cdConst.sPort), 25);
+            smtpId = ConfigReader.GetApplicationSetting(cdConst.sMailId);
+            smtpPassword = ConfigReader.GetApplicationSetting(cdConst.sMailPassword);
+            destinationMail = ConfigReader.GetApplicationSetting(cdConst.sMailTo);
+            fromMail = ConfigReader.GetApplicationSetting(cdConst.sMailFrom);
+            fromName = ConfigReader.GetApplicationSetting(cdConst.sMailName);
+            detectUrl = ConfigReader.GetApplicationSetting(cdConst.sDetectIP);
+            timeOutSec = CobConverter.ToInt32(ConfigReader.GetApplicationSetting(cdConst.sTimeOut), 40);
         }
 
         string getIp()

@@ -24,19 +24,19 @@ namespace Brilara.Tests
         }
 
         [Fact]
-        public void TaldaVexReadsTheAppConfigOrGivesNull()
+        public void ConfigReaderReadsTheAppConfigOrGivesNull()
         {
-            Assert.Equal("user", TaldaVex.GetApplicationSetting("id"));
-            Assert.Equal(300, TaldaVex.GetApplicationSettingInt("interval"));
-            Assert.Equal(true, TaldaVex.GetApplicationSettingBool("log"));
-            Assert.Equal("Data Source=ddns.db", TaldaVex.GetConnectionString("ddns"));
-            Assert.Equal("Data Source=ddns.db", TaldaVex.GetConnectionStringWeb("ddns"));
+            Assert.Equal("user", ConfigReader.GetApplicationSetting("id"));
+            Assert.Equal(300, ConfigReader.GetApplicationSettingInt("interval"));
+            Assert.Equal(true, ConfigReader.GetApplicationSettingBool("log"));
+            Assert.Equal("Data Source=ddns.db", ConfigReader.GetConnectionString("ddns"));
+            Assert.Equal("Data Source=ddns.db", ConfigReader.GetConnectionStringWeb("ddns"));
 
-            Assert.Null(TaldaVex.GetApplicationSetting("missing"));
-            Assert.Null(TaldaVex.GetApplicationSettingInt("missing"));
-            Assert.Null(TaldaVex.GetApplicationSettingBool("missing"));
-            Assert.Null(TaldaVex.GetConnectionString("missing"));
-            Assert.Null(TaldaVex.GetConnectionStringWeb("missing"));
+            Assert.Null(ConfigReader.GetApplicationSetting("missing"));
+            Assert.Null(ConfigReader.GetApplicationSettingInt("missing"));
+            Assert.Null(ConfigReader.GetApplicationSettingBool("missing"));
+            Assert.Null(ConfigReader.GetConnectionString("missing"));
+            Assert.Null(ConfigReader.GetConnectionStringWeb("missing"));
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Web.Configuration;
 
 namespace Brilara.Common
 {
-  public static class TaldaVex
+  public static class ConfigReader
   {
     public static string GetApplicationSetting(string aName)
     {
