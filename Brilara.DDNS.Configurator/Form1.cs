@@ -123,7 +123,7 @@ namespace Brilara.DDNS.Configurator
                 chkMail.Checked = b;
             }
 
-            n = doc.SelectSingleNode(String.Format(cdConst.sXml, cdConst.sMailErrosOnly));
+            n = doc.SelectSingleNode(String.Format(cdConst.sXml, cdConst.sMailErrorsOnly));
             if (n != null)
             {
                 bool b = true;
@@ -357,7 +357,7 @@ namespace Brilara.DDNS.Configurator
             if (n != null)
                 n.Attributes[cdConst.sValue].Value = chkMail.Checked.ToString();
 
-            n = doc.SelectSingleNode(String.Format(cdConst.sXml, cdConst.sMailErrosOnly));
+            n = doc.SelectSingleNode(String.Format(cdConst.sXml, cdConst.sMailErrorsOnly));
             if (n != null)
                 n.Attributes[cdConst.sValue].Value = chkMailErrors.Checked.ToString();
 

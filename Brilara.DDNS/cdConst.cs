@@ -11,7 +11,7 @@ namespace Brilara.DDNS
 		public static string sForce = "force";
 		public static string sInterval = "interval";
 		public static string sMail = "mail";
-		public static string sMailErrosOnly = "mailErrorsOnly";
+		public static string sMailErrorsOnly = "mailErrorsOnly";
 		public static string sSmtp = "smtp";
 		public static string sPort = "port";
 		public static string sMailId = "mailId";
@@ -24,7 +24,7 @@ namespace Brilara.DDNS
 
 		public static string sSep = "Current IP Address: ";
 		public static string sProgramName = "BrilaraDDNS";
-		public static string sEvenName = "Application";
+		public static string sEventName = "Application";
 		public static string sConfigName = "Brilara.DDNS.Service.exe.config";
 		public static string sXml = "/configuration/appSettings/add[@key='{0}']";
 		public static string sValue = "value";

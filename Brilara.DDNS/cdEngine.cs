@@ -34,7 +34,7 @@ namespace Brilara.DDNS
 
         public cdEngine()
         {
-            readIni();
+            readSettings();
         }
 
         public void StartTimer()
@@ -51,7 +51,7 @@ namespace Brilara.DDNS
         {
             timer.Dispose();
         }
-        void readIni()
+        void readSettings()
         {
             server = ConfigReader.GetApplicationSetting(cdConst.sServer);
             id = ConfigReader.GetApplicationSetting(cdConst.sId);
@@ -62,7 +62,7 @@ namespace Brilara.DDNS
             forceUpdate = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sForce), false);
             intervalSec = CobConverter.ToInt32(ConfigReader.GetApplicationSetting(cdConst.sInterval), 300);
             mail = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sMail), false);
-            mailErrorsOnly = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sMailErrosOnly), true);
+            mailErrorsOnly = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sMailErrorsOnly), true);
             smtpServer = ConfigReader.GetApplicationSetting(cdConst.sSmtp);
             smtpPort = CobConverter.ToInt32(ConfigReader.GetApplicationSetting(cdConst.sPort), 25);
             smtpId = ConfigReader.GetApplicationSetting(cdConst.sMailId);
@@ -118,7 +118,7 @@ namespace Brilara.DDNS
         void logEvent(bool error, string str)
         {
             EventLog eLog = new EventLog();
-            eLog.Log = cdConst.sEvenName;
+            eLog.Log = cdConst.sEventName;
             eLog.Source = cdConst.sProgramName;
 
             if (error)
@@ -163,12 +163,12 @@ namespace Brilara.DDNS
             {
                 if (error || (!mailErrorsOnly && !error))
                 {
-                    mailEv(error, str);
+                    mailEvent(error, str);
                 }
             }
         }
 
-        void mailEv(bool error, string str)
+        void mailEvent(bool error, string str)
         {
             try
             {

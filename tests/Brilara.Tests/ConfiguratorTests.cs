@@ -20,7 +20,7 @@ namespace Brilara.Tests
             { cdConst.sServer, "txtServer" }, { cdConst.sId, "txtId" }, { cdConst.sPassword, "txtPassword" },
             { cdConst.sHosts, "txtHosts" }, { cdConst.sLog, "chkLog" }, { cdConst.sLogErrorsOnly, "chkLogErrors" },
             { cdConst.sForce, "chkForce" }, { cdConst.sInterval, "txtInterval" }, { cdConst.sMail, "chkMail" },
-            { cdConst.sMailErrosOnly, "chkMailErrors" }, { cdConst.sSmtp, "txtSMTP" }, { cdConst.sPort, "txtPort" },
+            { cdConst.sMailErrorsOnly, "chkMailErrors" }, { cdConst.sSmtp, "txtSMTP" }, { cdConst.sPort, "txtPort" },
             { cdConst.sMailId, "txtSmtpId" }, { cdConst.sMailPassword, "txtSmtpPassword" }, { cdConst.sMailTo, "txtMailTo" },
             { cdConst.sMailName, "txtFromName" }, { cdConst.sMailFrom, "txtFromAddress" },
             { cdConst.sDetectIP, "txtDetect" }, { cdConst.sTimeOut, "txtTimeOut" } };
@@ -66,7 +66,7 @@ namespace Brilara.Tests
         [Fact]
         public void BadBooleansFallBackToTheirDefaults()
         {
-            frmMain form = open(cdConst.sLog, "yes", cdConst.sLogErrorsOnly, "yes", cdConst.sMailErrosOnly, "yes");
+            frmMain form = open(cdConst.sLog, "yes", cdConst.sLogErrorsOnly, "yes", cdConst.sMailErrorsOnly, "yes");
             Assert.Equal("True", shown(form, "chkLog"));
             Assert.Equal("False", shown(form, "chkLogErrors"));
             Assert.Equal("True", shown(form, "chkMailErrors"));

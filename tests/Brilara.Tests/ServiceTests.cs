@@ -116,7 +116,7 @@ namespace Brilara.Tests
             AppDomain.Unload(domain);
 
             List<string> entries = new List<string>();
-            foreach (EventLogEntry entry in new EventLog(cdConst.sEvenName).Entries)
+            foreach (EventLogEntry entry in new EventLog(cdConst.sEventName).Entries)
             {
                 entries.Add(entry.EntryType + ": " + entry.Message);
             }
@@ -201,7 +201,7 @@ namespace Brilara.Tests
         public void MailsEveryEventOrErrorsOnly()
         {
             string mails = Path.Combine(Servers.Folder, "mail", "new");
-            update(1, cdConst.sHosts, "c.example.com", cdConst.sMail, "True", cdConst.sMailErrosOnly, "False");
+            update(1, cdConst.sHosts, "c.example.com", cdConst.sMail, "True", cdConst.sMailErrorsOnly, "False");
             Assert.Equal(2, Directory.GetFiles(mails).Length);
             update(1, cdConst.sPassword, "wrong", cdConst.sMail, "True");
             string[] files = Directory.GetFiles(mails);
