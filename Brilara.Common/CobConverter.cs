@@ -73,8 +73,7 @@ namespace Brilara.Common
 		{
 			try {
 				long ticks = Convert.ToInt64 (value);
-				DateTime dt = DateTime.FromBinary (ticks);
-				return dt;
+				return DateTime.FromBinary (ticks);
 			}
 			catch {
 				return def;

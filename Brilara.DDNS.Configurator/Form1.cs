@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ServiceProcess;
-using Brilara.DDNS;
 using System.Xml;
 
 namespace Brilara.DDNS.Configurator

@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Diagnostics;
 using System.Net.Mail;
-using Brilara.DDNS;
 
 namespace Brilara.DDNS
 {
@@ -39,8 +38,7 @@ namespace Brilara.DDNS
 
         public void StartTimer()
         {
-            System.Threading.TimerCallback tcb = this.FireTimer;
-            timer = new System.Threading.Timer(tcb, null, 15000, intervalSec * 1000);
+            timer = new System.Threading.Timer(FireTimer, null, 15000, intervalSec * 1000);
         }
 
         void FireTimer(object state)
@@ -60,47 +58,41 @@ namespace Brilara.DDNS
             log = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sLog), true);
             logErrorsOnly = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sLogErrorsOnly), false);
             forceUpdate = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sForce), false);
-            intervalSec = CobConverter.ToInt32(ConfigReader.GetApplicationSetting(cdConst.sInterval), 300);
+            intervalSec = CobConverter.ToInt32(ConfigReader.GetApplicationSetting(cdConst.sInterval), cdConst.defInterval);
             mail = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sMail), false);
             mailErrorsOnly = CobConverter.ToBoolean(ConfigReader.GetApplicationSetting(cdConst.sMailErrorsOnly), true);
             smtpServer = ConfigReader.GetApplicationSetting(cdConst.sSmtp);
-            smtpPort = CobConverter.ToInt32(ConfigReader.GetApplicationSetting(cdConst.sPort), 25);
+            smtpPort = CobConverter.ToInt32(ConfigReader.GetApplicationSetting(cdConst.sPort), cdConst.defPort);
             smtpId = ConfigReader.GetApplicationSetting(cdConst.sMailId);
             smtpPassword = ConfigReader.GetApplicationSetting(cdConst.sMailPassword);
             destinationMail = ConfigReader.GetApplicationSetting(cdConst.sMailTo);
             fromMail = ConfigReader.GetApplicationSetting(cdConst.sMailFrom);
             fromName = ConfigReader.GetApplicationSetting(cdConst.sMailName);
             detectUrl = ConfigReader.GetApplicationSetting(cdConst.sDetectIP);
-            timeOutSec = CobConverter.ToInt32(ConfigReader.GetApplicationSetting(cdConst.sTimeOut), 40);
+            timeOutSec = CobConverter.ToInt32(ConfigReader.GetApplicationSetting(cdConst.sTimeOut), cdConst.defTimeOut);
         }
 
         string getIp()
         {
-            string strIp = "";
-            string IP = "";
             WebResponse Response = null;
             try
             {
                 WebRequest Request = WebRequest.Create(detectUrl);
                 Request.Timeout = timeOutSec * 1000;
                 Response = Request.GetResponse();
-                Stream stream = Response.GetResponseStream();
-                StreamReader reader = new StreamReader(stream);
-                strIp = reader.ReadToEnd();
+                string page = new StreamReader(Response.GetResponseStream()).ReadToEnd();
 
-                int startIp = -1;
-                int endIp = strIp.Length - 1;
-                startIp = (strIp.IndexOf(cdConst.sSep) + cdConst.sSep.Length) - 1;
-                for (int i = startIp + 1; i < strIp.Length; i++)
+                int endIp = page.Length - 1;
+                int startIp = (page.IndexOf(cdConst.sSep) + cdConst.sSep.Length) - 1;
+                for (int i = startIp + 1; i < page.Length; i++)
                 {
-                    if (!(strIp[i] == '.' || Char.IsDigit(strIp[i])))
+                    if (!(page[i] == '.' || Char.IsDigit(page[i])))
                     {
                         endIp = i - 1;
                         break;
                     }
                 }
-                IP = strIp.Substring(startIp + 1, endIp - startIp);
-                return IP;
+                return page.Substring(startIp + 1, endIp - startIp);
             }
             catch (Exception ex)
             {
@@ -147,21 +139,20 @@ namespace Brilara.DDNS
                 lastIp = strIp;
                 logAndMail(false, "IP succesfully updated for: " + hostsToUpdate + ". New IP: " + strIp);
             }
-            return;
         }
 
         void logAndMail(bool error, string str)
         {
             if (log)
             {
-                if (error || (!logErrorsOnly && !error))
+                if (error || !logErrorsOnly)
                 {
                     logEvent(error, str);
                 }
             }
             if (mail)
             {
-                if (error || (!mailErrorsOnly && !error))
+                if (error || !mailErrorsOnly)
                 {
                     mailEvent(error, str);
                 }
@@ -202,13 +193,12 @@ namespace Brilara.DDNS
             WebResponse Response = null;
             try
             {
-                string request = String.Format(server, hostsToUpdate, IP);
-                WebRequest Request = WebRequest.Create(request);
+                WebRequest Request = WebRequest.Create(String.Format(server, hostsToUpdate, IP));
                 Request.Timeout = timeOutSec * 1000;
                 Request.Credentials = new NetworkCredential(id, password);
                 Request.Method = "GET";
                 Response = Request.GetResponse();
-                int code = ((int)((HttpWebResponse)(Response)).StatusCode);
+                int code = (int)((HttpWebResponse)Response).StatusCode;
 
                 switch (code)
                 {
@@ -225,7 +215,6 @@ namespace Brilara.DDNS
                     case 705:
                         throw new Exception("Zone cannot be empty");
                     case 200:
-                        return true;
                     case 201:
                         return true;
                     default:
